@@ -23,19 +23,23 @@ public class JobTests : SceneTest {
 
 	[Fact]
 	public void OptionsFlipTheSettingsAndHomeSavesThem() {
+		PlayerPrefs.SetInt("Sound", 0);
+		PlayerPrefs.SetInt("Music", 0);
 		Load("Title");
 		Tap("Options");
 		Wait(Step);
+		AudioSource music = GameObject.Find("_MusicFrontEnd").GetComponent<AudioSource>();
+		Assert.Equal(0f, music.volume);
 		Tap("OnOffMusic");
-		Assert.Equal(0, Options.music);
-		Assert.True(GameObject.Find("MusicOff") && !GameObject.Find("MusicOn"));
-		Assert.Equal(0f, GameObject.Find("_MusicFrontEnd").GetComponent<AudioSource>().volume);
+		Assert.Equal(1, Options.music);
+		Assert.True(GameObject.Find("MusicOn") && !GameObject.Find("MusicOff"));
+		Assert.Equal(0.5f, music.volume);
 		Tap("OnOffSound");
-		Assert.Equal(0, Options.sound);
-		Assert.True(GameObject.Find("SoundOff") && !GameObject.Find("SoundOn"));
+		Assert.Equal(1, Options.sound);
+		Assert.True(GameObject.Find("SoundOn") && !GameObject.Find("SoundOff"));
 		Tap("Home");
 		Wait(Step);
-		Assert.Equal((0, 0), (PlayerPrefs.GetInt("Music"), PlayerPrefs.GetInt("Sound")));
+		Assert.Equal((1, 1), (PlayerPrefs.GetInt("Music"), PlayerPrefs.GetInt("Sound")));
 		Assert.True(GameObject.Find("Play"));
 	}
 
