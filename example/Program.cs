@@ -15,7 +15,8 @@ while ((line = Console.ReadLine()) != null) {
 	string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 	switch (words.FirstOrDefault()) {
 	case "tap" when words.Length > 1:
-		// The N-th active object of that name that a touch can hit, then one frame.
+		// The N-th active object of that name that a touch can hit, then two frames, so that a
+		// scene it loads has started.
 		int n = words.Length > 2 ? int.Parse(words[2]) : 1;
 		GameObject target = Engine.Objects.Where(g => g.name == words[1] && g.activeInHierarchy
 			&& g.GetComponent<Collider>() is Collider c && c.enabled).Skip(n - 1).FirstOrDefault();
@@ -23,6 +24,7 @@ while ((line = Console.ReadLine()) != null) {
 			Console.WriteLine("nothing to tap: " + line.Trim());
 		} else {
 			Engine.Tap(target);
+			Engine.Frame(step);
 			Engine.Frame(step);
 		}
 		break;
