@@ -208,6 +208,7 @@ public class JobTests : SceneTest {
 		Assert.True(GameObject.Find("GameOver"));
 		Wait(7f);
 		Assert.True(GameObject.Find("NewRecord") && !GameObject.Find("NoNewRecord"));
+		// One coin per 400 points, rounded up.
 		Assert.Equal(("1001", "3"), (Game.guiScript[0].text, Game.guiScript[1].text));
 		Assert.False(GameObject.Find("Square02Replay"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Record"));
@@ -217,8 +218,13 @@ public class JobTests : SceneTest {
 		Wait(Step);
 		Assert.Equal((0, 3), (GameControl.score, GameControl.livesLeft));
 		Assert.False(GameObject.Find("GameOver"));
+		// A score equal to the record is no new record, and whole coins are not rounded up.
+		Data.oldRecord = 1200;
+		GameControl.score = 1200;
 		GameControl.livesLeft = 0;
 		WaitUntil(() => GameObject.Find("Square01Exit"));
+		Assert.True(GameObject.Find("NoNewRecord") && !GameObject.Find("NewRecord"));
+		Assert.Equal((1200, 11), (PlayerPrefs.GetInt("Record"), PlayerPrefs.GetInt("Coins")));
 		Tap("Square01Exit");
 		Wait(Step);
 		Assert.True(GameObject.Find("Play"));

@@ -49,16 +49,4 @@ public class RuleTests : SceneTest {
 		Assert.Equal(-0.66f, Game.pods[1].transform.position.x, 0.001f);
 		Assert.Equal(0.66f, Game.pods[3].transform.position.x, 0.001f);
 	}
-
-	[Fact]
-	public void GameOverWithoutABetterScoreKeepsTheRecordAndPaysExactCoins() {
-		Data.oldRecord = 800;
-		Data.coins = 0;
-		Load("Main");
-		GameControl.score = 800;
-		GameControl.livesLeft = 0;
-		WaitUntil(() => GameObject.Find("Square01Exit"));
-		Assert.True(GameObject.Find("NoNewRecord") && !GameObject.Find("NewRecord"));
-		Assert.Equal((800, 2), (PlayerPrefs.GetInt("Record"), PlayerPrefs.GetInt("Coins")));
-	}
 }
