@@ -134,6 +134,11 @@ public class Human : MonoBehaviour {
 			if(GameControl.podDamaged[thisPod] == 1 && type != Type.Mechanic){
 				state = 5;
 				GameControl.podUpdate[thisPod] = 2;
+				jetPack.SetActive(true);
+				if(Options.sound == 1){
+					Camera.main.GetComponent<AudioSource>().PlayOneShot(jetpackSound);
+				}
+				break;
 			}
 			if(workTime > 0){
 				workTime -= Time.deltaTime;
