@@ -220,15 +220,15 @@ public class Human : MonoBehaviour {
 			} else {
 				switch (Random.Range(0, 2)){
 					case 0:
-					CreateMessage(("YAY!"), new Vector3(myTransform.position.x, 4f, myTransform.position.z));
+					CreateMessage("YAY!", new Vector3(myTransform.position.x, 4f, myTransform.position.z));
 					break;
 					case 1:
-					CreateMessage(("WOOOH!"), new Vector3(myTransform.position.x, 4f, myTransform.position.z));
+					CreateMessage("WOOOH!", new Vector3(myTransform.position.x, 4f, myTransform.position.z));
 					break;
 				}
 				
 				GameControl.score += 200 * GameControl.chain;
-				CreateMessage(("+" + 200 * GameControl.chain), new Vector3(myTransform.position.x, 3.5f, myTransform.position.z));
+				CreateMessage("+" + 200 * GameControl.chain, new Vector3(myTransform.position.x, 3.5f, myTransform.position.z));
 				 
 				if(Options.sound == 1){
 					Camera.main.GetComponent<AudioSource>().PlayOneShot(completedSound);
@@ -308,10 +308,10 @@ public class Human : MonoBehaviour {
 				
 				if(onTime){
 					GameControl.score += 200 * GameControl.chain;
-					CreateMessage(("+" + 200 * GameControl.chain), myTransform.position);
+					CreateMessage("+" + 200 * GameControl.chain, myTransform.position);
 				} else {
 					GameControl.score += 50 * GameControl.chain;
-					CreateMessage(("+" + 50 * GameControl.chain), myTransform.position);
+					CreateMessage("+" + 50 * GameControl.chain, myTransform.position);
 				}
 				
 				if(Options.sound == 1){
