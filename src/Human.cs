@@ -246,7 +246,7 @@ public class Human : MonoBehaviour {
 			} else {
 				// Held under the UFO until UFO.abductDelay fires. Kill(false) then costs a life
 				// while the body is left for the off-screen check.
-				myTransform.position = new Vector3(UFOobject.transform.position.x, myTransform.position.y, UFOobject.transform.position.z);
+				myTransform.position = new Vector3(UFOobject.position.x, myTransform.position.y, UFOobject.position.z);
 				if(UFO.abductDelay){
 					Kill(false);
 					UFO.abductDelay = false;
