@@ -8,7 +8,7 @@ public class Data : MonoBehaviour {
     public static int pods = 3;
     public static float packs = 0.25f;
     public static float work = 4.0f;
-    public static float chute = 3e-2f;
+    public static float chute = 0.03f;
     public static float cool = 1.6f;
     public static float safe = 1.4f;
 
